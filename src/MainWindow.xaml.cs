@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows;
@@ -15,7 +16,6 @@ using SR = Vector.ReportViewer.SharedResource.Shared.Resources;
 using ActiPro = Vector.ReportViewer.SharedResource.ActiPro;
 using Vector.ReportViewer.UI;
 using Vector.ReportViewer.UI.MenuCmdHandling;
-using Vector.ReportViewer.UI.UserControls.FindReplaceDock;
 using Vector.ReportViewer.UI.Windows;
 using Vector.ReportViewer.Utilities;
 using Vector.ReportViewer.Utilities.Helper;
@@ -427,6 +427,13 @@ namespace Vector.ReportViewer.Application
             if (InstanceBehaviour.KeepProcessAlive() == false)
             {
                 System.Windows.Application.Current.Shutdown();
+            }
+            else
+            {
+                foreach (ReportWindow window in System.Windows.Application.Current.Windows.OfType<ReportWindow>().ToList())
+                {
+                    window.Close();
+                }
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using Mono.Options;
 using NLog;
 using Vector.ReportViewer.Utilities.CommandLineHandling;
 using Vector.ReportViewer.Utilities.Helper;

@@ -1,0 +1,62 @@
+using System.Linq;
+using Vector.ReportViewer.UI.MruManagement;
+using Vector.ReportViewer.Utilities.PersistentStorage;
+using Vector.ReportViewer.Utilities.PubSubEvents;
+using Xunit;
+
+// The tests share the process-wide singletons and settings files.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Vector.ReportViewer.Tests
+{
+    public class SettingsTests
+    {
+        private const EnumSettingsOwner Owner = EnumSettingsOwner.ReportDbViewerApplication;
+
+        [Fact]
+        public void ValueIsSavedAndReadBackFromTheFile()
+        {
+            var storage = PersistentStorageService.Instance;
+            storage.ApplicationUserData.SetValue(Owner, SettingsKeys.LanguageUsed, "de");
+            storage.SaveApplicationData();
+
+            var fresh = new SettingsData(storage.AppUserPath);
+            Assert.Equal("de", fresh.GetValue(Owner, SettingsKeys.LanguageUsed, "en"));
+            Assert.Equal("none", fresh.GetValue(Owner, "MissingKey", "none"));
+            Assert.True(new SettingsData(storage.AppGlobalPath + ".missing").GetValue(Owner, SettingsKeys.UseSingleInstanceApp, true));
+        }
+
+        [Fact]
+        public void RecentReportsAreNewestFirstUniqueAndLimited()
+        {
+            var mru = MruManager.Instance;
+            for (int i = 0; i <= MruManager.MaxEntries; i++)
+            {
+                mru.AddFileToMruList(@"C:\Reports\r" + i + ".xml", "Report " + i);
+            }
+            mru.AddFileToMruList(@"c:\reports\R5.XML", "Report 5 again");
+
+            Assert.Equal(MruManager.MaxEntries, mru.MruList.Count);
+            Assert.Equal("Report 5 again", mru.MruList[0].Title);
+            Assert.Equal(@"C:\Reports\r" + MruManager.MaxEntries + ".xml", mru.MruList[1].FilePath);
+            Assert.Single(mru.MruList, entry => entry.FilePath.ToLower() == @"c:\reports\r5.xml");
+            Assert.DoesNotContain(mru.MruList, entry => entry.FilePath == @"C:\Reports\r0.xml");
+
+            var before = mru.MruList.Select(entry => entry.FilePath + entry.Title).ToList();
+            PersistentStorageService.Instance.SaveApplicationData();
+            mru.InitOnAppStart();
+            Assert.Equal(before, mru.MruList.Select(entry => entry.FilePath + entry.Title));
+        }
+
+        [Fact]
+        public void EventBusDeliversToSubscribers()
+        {
+            Assert.Same(EventAggregator.Instance.GetEvent<OpenReportEvent>(), EventAggregator.Instance.GetEvent<OpenReportEvent>());
+
+            string received = null;
+            EventAggregator.Instance.GetEvent<ExitEvent>().Subscribe(arg => received = arg);
+            EventAggregator.Instance.GetEvent<ExitEvent>().Publish("bye");
+            Assert.Equal("bye", received);
+        }
+    }
+}
