@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
 using Vector.ReportViewer.Doc;
@@ -27,11 +28,11 @@ namespace Vector.ReportViewer.UI.Windows
         public ReportWindow(Document document)
         {
             InitializeComponent();
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.Open, OnOpen));
-            CommandBindings.Add(new CommandBinding(ReportViewerCommands.Support, OnSupport));
-            CommandBindings.Add(new CommandBinding(ReportViewerCommands.Exit, OnExit));
-            mSupportButton.Command = ReportViewerCommands.Support;
-            mExitButton.Command = ReportViewerCommands.Exit;
+            // The commands are set here: the XAML compiler cannot refer to ReportViewerCommands,
+            // a type of this same assembly, in its first pass.
+            AddToolBarCommand(mOpenButton, ApplicationCommands.Open, OnOpen);
+            AddToolBarCommand(mSupportButton, ReportViewerCommands.Support, OnSupport);
+            AddToolBarCommand(mExitButton, ReportViewerCommands.Exit, OnExit);
             mDocument = document;
             if (document != null)
             {
@@ -67,6 +68,13 @@ namespace Vector.ReportViewer.UI.Windows
         {
             mElementList.ItemsSource = null;
             mRecentReports.ItemsSource = null;
+        }
+
+        private void AddToolBarCommand(Button button, RoutedUICommand command, ExecutedRoutedEventHandler executed)
+        {
+            CommandBindings.Add(new CommandBinding(command, executed));
+            button.Command = command;
+            button.Content = command.Text;
         }
 
         private void OnOpen(object sender, ExecutedRoutedEventArgs e)

@@ -7,24 +7,9 @@ namespace ActiproSoftware.Products.Shared
     /// </summary>
     public enum SRName
     {
-        /// <summary>
-        /// The General_Close string.
-        /// </summary>
         General_Close,
-
-        /// <summary>
-        /// The General_Maximize string.
-        /// </summary>
         General_Maximize,
-
-        /// <summary>
-        /// The General_Minimize string.
-        /// </summary>
         General_Minimize,
-
-        /// <summary>
-        /// The General_Restore string.
-        /// </summary>
-        General_Restore,
+        General_Restore
     }
 }

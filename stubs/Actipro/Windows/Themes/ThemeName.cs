@@ -7,9 +7,6 @@ namespace ActiproSoftware.Windows.Themes
     /// </summary>
     public enum ThemeName
     {
-        /// <summary>
-        /// The light theme the application uses.
-        /// </summary>
-        Summer2016,
+        Summer2016
     }
 }
