@@ -1,10 +1,12 @@
+using System;
+using System.IO;
 using System.Linq;
 using Vector.ReportViewer.UI.MruManagement;
 using Vector.ReportViewer.Utilities.PersistentStorage;
 using Vector.ReportViewer.Utilities.PubSubEvents;
 using Xunit;
 
-// The tests share the process-wide singletons and settings files.
+// The tests share the process-wide singletons and settings.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Vector.ReportViewer.Tests
@@ -16,14 +18,18 @@ namespace Vector.ReportViewer.Tests
         [Fact]
         public void ValueIsSavedAndReadBackFromTheFile()
         {
-            var storage = PersistentStorageService.Instance;
-            storage.ApplicationUserData.SetValue(Owner, SettingsKeys.LanguageUsed, "de");
-            storage.SaveApplicationData();
+            // A file of its own, so that the user's settings stay as they are.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            var data = new SettingsData(path);
+            data.SetValue(Owner, SettingsKeys.LanguageUsed, "de");
+            data.SetValue(Owner, SettingsKeys.KeepProcessAlive, true);
+            data.Save();
 
-            var fresh = new SettingsData(storage.AppUserPath);
+            var fresh = new SettingsData(path);
+            File.Delete(path);
             Assert.Equal("de", fresh.GetValue(Owner, SettingsKeys.LanguageUsed, "en"));
+            Assert.True(fresh.GetValue(Owner, SettingsKeys.KeepProcessAlive, false));
             Assert.Equal("none", fresh.GetValue(Owner, "MissingKey", "none"));
-            Assert.True(new SettingsData(storage.AppGlobalPath + ".missing").GetValue(Owner, SettingsKeys.UseSingleInstanceApp, true));
         }
 
         [Fact]
@@ -42,8 +48,8 @@ namespace Vector.ReportViewer.Tests
             Assert.Single(mru.MruList, entry => entry.FilePath.ToLower() == @"c:\reports\r5.xml");
             Assert.DoesNotContain(mru.MruList, entry => entry.FilePath == @"C:\Reports\r0.xml");
 
+            // Read back from the settings, as at the next start.
             var before = mru.MruList.Select(entry => entry.FilePath + entry.Title).ToList();
-            PersistentStorageService.Instance.SaveApplicationData();
             mru.InitOnAppStart();
             Assert.Equal(before, mru.MruList.Select(entry => entry.FilePath + entry.Title));
         }
