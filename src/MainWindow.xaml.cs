@@ -266,7 +266,7 @@ namespace Vector.ReportViewer.Application
 
 			RegisterCommandUIProvider(ApplicationCommands.Open, "Open_32", "Open_16", CommandUI.Resources.StrOpenDescription, CommandUI.Resources.StrOpen);
 			RegisterCommandUIProvider(ApplicationCommands.Save, "Save_32", "Save_16", CommandUI.Resources.StrSave, CommandUI.Resources.StrSave);
-            RegisterCommandUIProvider(ApplicationCommands.Print, "Print_32", "Print_32", CommandUI.Resources.StrPrintDescription, CommandUI.Resources.StrPrint);
+            RegisterCommandUIProvider(ApplicationCommands.Print, "Print_32", "Print_16", CommandUI.Resources.StrPrintDescription, CommandUI.Resources.StrPrint);
 
             RegisterCommandUIProvider(NavigationCommands.BrowseBack, "HistoryBackwards_48", "HistoryBackwards_16", CommandUI.Resources.StrNavigateBackwardDescription, CommandUI.Resources.StrNavigateBackward);
             RegisterCommandUIProvider(NavigationCommands.BrowseForward, "HistoryForward_48", "HistoryForward_16", CommandUI.Resources.StrNavigateForwardDescription, CommandUI.Resources.StrNavigateForward);
@@ -379,7 +379,7 @@ namespace Vector.ReportViewer.Application
             // mSplash is null when the application started hidden.
             if (this.mSplash != null)
             {
-                this.mSplash.Close(new TimeSpan(300));
+                this.mSplash.Close(TimeSpan.FromMilliseconds(300));
             }
         }
 

@@ -304,6 +304,12 @@ namespace Vector.ReportViewer.Application.InstanceManagement
                 mDocumentWndByPath.Remove(p.Key);
             }
 
+            // A closed window can't be brought forward again; one that stays open takes its place.
+            if (LastActiveWindow == wnd)
+            {
+                LastActiveWindow = mDocumentWndByPath.Values.Select(dwi => dwi.Window).FirstOrDefault();
+            }
+
             wnd.Dispose();
 
             // Closing the last report window ends the app through the main window, unless the

@@ -132,10 +132,14 @@ namespace Vector.ReportViewer.Application.SingleInstance
         private void RunSupportHelper(string e, string failureType)
         {
             // The splash screen has to be closed, otherwise the system support application can't be launched.
-            if (this.MainWindow != null)
+            // MainWindow and the splash screen belong to the UI thread, and a failure may be raised on another one.
+            Dispatcher.Invoke(() =>
             {
-                (this.MainWindow as MainWindow).CloseSplashScreen();
-            }
+                if (this.MainWindow != null)
+                {
+                    (this.MainWindow as MainWindow).CloseSplashScreen();
+                }
+            });
             // run support helper with complete error context in clearText
             try
             {

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.VisualBasic.ApplicationServices;
+using NLog;
 using Vector.ReportViewer.Utilities.Helper;
 using Vector.ReportViewer.Utilities.PubSubEvents;
 using System.Windows.Threading;
@@ -38,6 +39,12 @@ namespace Vector.ReportViewer.Application.SingleInstance
         /// <param name="e"></param>
         private void SingleInstanceWrapper_UnhandledException(object sender, Microsoft.VisualBasic.ApplicationServices.UnhandledExceptionEventArgs e)
         {
+            // Before the app object exists the failure is only logged; the application model then exits.
+            if (mApp == null)
+            {
+                LogManager.GetCurrentClassLogger().Error(e.Exception, "SingleInstanceWrapper Unhandled Exception");
+                return;
+            }
             // If there are unhandled exceptions then kill this process. otherwise it is "running" without app window
             mApp.RunSupportHelperLogAndExit(e.Exception, "SingleInstanceWrapper Unhandled Exception");
         }
