@@ -113,7 +113,7 @@ namespace Vector.ReportViewer.Application
             // The thread running the constructor is recorded as the UI thread. Other components
             // get its id through NeedMainUiThreadId instead of holding a reference to the window.
             MainThreadId = Thread.CurrentThread.ManagedThreadId;
-            EventAggregator.Instance.GetEvent<NeedMainUiThreadId>().Subscribe(OnNeedMainThreradId);
+            EventAggregator.Instance.GetEvent<NeedMainUiThreadId>().Subscribe(OnNeedMainThreadId);
 
             EventAggregator.Instance.GetEvent<NeedUsedCultureInfo>().Subscribe(OnNeedUsedCultureInfo);
         }
@@ -384,7 +384,7 @@ namespace Vector.ReportViewer.Application
         }
 
        
-        private void OnNeedMainThreradId(NeedMainUiThreadIdArgs args)
+        private void OnNeedMainThreadId(NeedMainUiThreadIdArgs args)
         {
             args.ThreadId = this.MainThreadId;
         }
