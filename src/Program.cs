@@ -130,7 +130,7 @@ namespace Vector.ReportViewer.Application
                         language = (int)SupportAssistant.InstallLanguage.Japanese;
                         break;
                     // Any culture other than German or Japanese falls through to English.
-                    case "en:":
+                    case "en":
                     default:
                         language = (int)SupportAssistant.InstallLanguage.English;
                         break;
