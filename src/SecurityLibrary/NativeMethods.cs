@@ -5,7 +5,7 @@ namespace Vector.ReportViewer.Application.SecurityLibrary
 {
     class NativeMethods
     {
-        // SeWindowPos Flags
+        // SetWindowPos flags
         internal const int SWP_FRAMECHANGED = 0x0020;
 
         /// <summary>
